@@ -75,14 +75,15 @@ public class AppInAppGetter : MonoBehaviour {
 	}
 	// push phần tử vào mảng
 	public static void PushGame_ZoneAC(string IdApp, Sprite imgAds) {
-		// Example with length 3: pushes fill slots 0, 1, 2; push 4 resets the counter and writes
-		// slot 0; push 5 writes slot 0 again, then advances.
+		// Example with length 3: pushes fill slots 0, 1, 2; push 4 wraps to slot 0, push 5 to slot 1,
+		// and so on round the slots.
 		if (CountGameIDPush_ZoneAC < LengthZoneAC) {
 			games_zoneAC[CountGameIDPush_ZoneAC] = new GameInit(IdApp, imgAds);
 			CountGameIDPush_ZoneAC += 1;
 		} else {
 			CountGameIDPush_ZoneAC = 0;
 			games_zoneAC[CountGameIDPush_ZoneAC] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneAC += 1;
 		}
 	}
 
@@ -93,6 +94,7 @@ public class AppInAppGetter : MonoBehaviour {
 		} else {
 			CountGameIDPush_ZoneACEnd = 0;
 			games_zoneACEnd[CountGameIDPush_ZoneACEnd] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneACEnd += 1;
 		}
 	}
 	
@@ -108,6 +110,7 @@ public class AppInAppGetter : MonoBehaviour {
 		} else {
 			CountGameIDPush_ZoneB = 0;
 			games_zoneB[CountGameIDPush_ZoneB] = new GameInit(IdApp, imgAds);
+			CountGameIDPush_ZoneB += 1;
 		}
 	}
 	

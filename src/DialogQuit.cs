@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DialogQuit : MonoBehaviour {
+	public AppInAppAdsZoneB[] AdsZoneB;
+
+	/// <summary>
+	/// Hides the zone-B promo tiles of the quit dialog.
+	/// </summary>
+	public void disableA () {
+		foreach (AppInAppAdsZoneB ads in AdsZoneB) {
+			ads.disableShit();
+		}
+	}
+}
