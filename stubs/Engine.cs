@@ -273,12 +273,12 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Engine.invokes.Add(new Engine.Timer { target = this, method = methodName, due = Engine.now + time, repeat = -1, order = Engine.invokeCount++ });
+			Engine.Schedule(this, methodName, time, -1);
 		}
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
-			Engine.invokes.Add(new Engine.Timer { target = this, method = methodName, due = Engine.now + time, repeat = repeatRate, order = Engine.invokeCount++ });
+			Engine.Schedule(this, methodName, time, repeatRate);
 		}
 	}
 
@@ -333,13 +333,19 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Timer> invokes = new List<Timer>();
-		internal static long invokeCount;
+		static long invokeCount;
 		internal static double now;
 		internal static int cloning;
 		internal static bool mousePending, mouseDown;
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		public const float FrameTime = 1f / 60f;
+
+		// A repeat below 0 runs the method once.
+		internal static void Schedule(MonoBehaviour target, string method, float time, float repeat)
+		{
+			invokes.Add(new Timer { target = target, method = method, due = now + time, repeat = repeat, order = invokeCount++ });
+		}
 
 		/// <summary>Plays frames of 1/60 s for the given seconds of real time.</summary>
 		public static void Run(float seconds)
