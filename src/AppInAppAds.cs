@@ -12,6 +12,7 @@ public class AppInAppAds : MonoBehaviour {
 	private float timeRun;
 	private bool GetTimeDelay;
 	private bool IsLoadAds;
+	private Sprite spriteCut;
 	void Awake() {
 		if (GameObject.Find("LoadAdsApp") != null) {
 			Connect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
@@ -72,6 +73,8 @@ public class AppInAppAds : MonoBehaviour {
 					numberToshow = 1;
 				}
 				Texture2D myTexture = img.texture;
+				// Each second cuts a new quarter, so the one cut before is destroyed.
+				Destroy(spriteCut);
 				
 				// The link needs at least four comma-separated ids, listed top-left, top-right,
 				// bottom-left, bottom-right; texture rects start at the bottom-left.
@@ -91,6 +94,7 @@ public class AppInAppAds : MonoBehaviour {
 					render.sprite = (Sprite)Sprite.Create(myTexture, new Rect(myTexture.width/2, myTexture.height/2, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
 					linkConnect = wordSplit[1];
 				}
+				spriteCut = render.sprite;
 					
 				myColl.enabled = true;
 			}

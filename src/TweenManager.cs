@@ -92,8 +92,7 @@ public class TweenManager : MonoBehaviour {
 
     public void SetPositionDefault()
     {
-        // Assigns world position from a captured local position; they match only when the parent
-        // sits at the origin with no rotation or scale.
-        transform.position = posDf;
+        // posDf is a local position, so it is put back as one.
+        transform.localPosition = posDf;
     }
 }

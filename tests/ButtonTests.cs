@@ -106,6 +106,19 @@ public class ButtonTests : SceneTest
 		Engine.Run(0.5f);
 		Assert.True(Gone(group));
 
+		// Under an offset parent, SetPositionDefault puts the slide back at its start spot.
+		GameObject icons = new GameObject("Icons");
+		icons.transform.parent = new GameObject("Bar").transform;
+		icons.transform.parent.position = new Vector3(10f, 0f, 0f);
+		icons.transform.localPosition = new Vector3(1f, 0f, 0f);
+		TweenManager bar = icons.AddComponent<TweenManager>();
+		bar.posNew = new Vector3(-5f, 0f, 0f);
+		bar.TimeMove = 0.5f;
+		bar.MoveToNewPosition(false);
+		Engine.Run(0.5f);
+		bar.SetPositionDefault();
+		Assert.Equal(new Vector3(1f, 0f, 0f), icons.transform.localPosition);
+
 		Transform target = new GameObject("Target").transform;
 		target.position = new Vector3(2f, 3f, 0f);
 		GameObject scroll = Hidden("Scroll");
