@@ -80,18 +80,18 @@ public class AppInAppAds : MonoBehaviour {
 				// bottom-left, bottom-right; texture rects start at the bottom-left.
 				string[] wordSplit = link.Split(new string[] {","}, System.StringSplitOptions.None);
 				if (numberToshow == 1) {
-					render.sprite = (Sprite)Sprite.Create(myTexture, new Rect(0, 0, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
+					render.sprite = Sprite.Create(myTexture, new Rect(0, 0, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
 					linkConnect = wordSplit[2];
 				} else if (numberToshow == 2) {
 					// For a 512x512 texture this is the bottom-right quarter, Rect(256, 0, 256,
 					// 256), paired with the fourth id.
-					render.sprite = (Sprite)Sprite.Create(myTexture, new Rect(myTexture.width/2, 0, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
+					render.sprite = Sprite.Create(myTexture, new Rect(myTexture.width/2, 0, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
 					linkConnect = wordSplit[3];
 				} else if (numberToshow == 3) {
-					render.sprite = (Sprite)Sprite.Create(myTexture, new Rect(0, myTexture.height/2, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
+					render.sprite = Sprite.Create(myTexture, new Rect(0, myTexture.height/2, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
 					linkConnect = wordSplit[0];
 				} else if (numberToshow == 4) {
-					render.sprite = (Sprite)Sprite.Create(myTexture, new Rect(myTexture.width/2, myTexture.height/2, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
+					render.sprite = Sprite.Create(myTexture, new Rect(myTexture.width/2, myTexture.height/2, myTexture.width/2, myTexture.height/2), new Vector2(0.5f, 0.5f));
 					linkConnect = wordSplit[1];
 				}
 				spriteCut = render.sprite;
