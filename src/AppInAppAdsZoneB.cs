@@ -39,7 +39,7 @@ public class AppInAppAdsZoneB : MonoBehaviour {
 	/// <summary>
 	/// Hides the tile and blocks taps, fetching components if Awake has not run.
 	/// </summary>
-	public void disableShit() {
+	public void DisableAds() {
 		if (render == null) {
 			render = GetComponent<SpriteRenderer>();
 		}
@@ -84,9 +84,9 @@ public class AppInAppAdsZoneB : MonoBehaviour {
 
 				}
 			} else {
-			// With no ad, or while offline, DialogQuit.disableA is called instead; an object named
+			// With no ad, or while offline, DialogQuit.DisableAds is called instead; an object named
 			// DialogQuit must exist.
-			GameObject.Find("DialogQuit").GetComponent<DialogQuit>().disableA();
+			GameObject.Find("DialogQuit").GetComponent<DialogQuit>().DisableAds();
 			}
 	}
 

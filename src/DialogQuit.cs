@@ -6,9 +6,9 @@ public class DialogQuit : MonoBehaviour {
 	/// <summary>
 	/// Hides the zone-B promo tiles of the quit dialog.
 	/// </summary>
-	public void disableA () {
+	public void DisableAds () {
 		foreach (AppInAppAdsZoneB ads in AdsZoneB) {
-			ads.disableShit();
+			ads.DisableAds();
 		}
 	}
 }
